@@ -203,11 +203,11 @@ public class UIMainMenuPanel : UIPanel
 		menuState.SwitchCarModel(carData.Archive, () =>
 		{
 			// Runs after the car model switch. If the selected paint is not owned (flag 0), select
-			// the first owned paint, searching from index 1 up. Index 0 is never picked here, and
-			// if no paint is owned, PaintColorIndex is left unchanged.
+			// the first owned paint, searching from index 0 up. If no paint is owned,
+			// PaintColorIndex is left unchanged.
 			if (carData.Archive.PaintColorHads[carData.Archive.PaintColorIndex] == 0)
 			{
-				for (int i = 1; i < carData.Archive.PaintColorHads.Count; i++)
+				for (int i = 0; i < carData.Archive.PaintColorHads.Count; i++)
 				{
 					if (carData.Archive.PaintColorHads[i] == 1)
 					{
@@ -248,6 +248,7 @@ public class UIMainMenuPanel : UIPanel
 
 	private void UIMainMenuPanel_OnBtPlayer()
 	{
+		Game.UIPanelMgr.ShowPanel(UIPlayerPanel.ID);
 	}
 	private void UIMainMenuPanel_OnBtAddCopper()
 	{

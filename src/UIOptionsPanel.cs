@@ -222,7 +222,7 @@ public class UIOptionsPanel : UIPanel
 		RefreshLanguage ();
 
 		// Hides the main menu's bottom bar while options are open. Going back restores the main
-		// menu panel only when MenuState is in its Menu status.
+		// menu panel only when MenuState is in its MainMenu status.
 		UIMainMenuPanel _uiMainMenuPanel = (UIMainMenuPanel)Game.UIPanelMgr.GetPanel (UIMainMenuPanel.ID);
 		_uiMainMenuPanel.ToggleBottom (false);
 		// Opens in the Menu status while the Audio panel is shown, so the first Back hides the
@@ -496,7 +496,7 @@ public class UIOptionsPanel : UIPanel
 
 			MenuState _state = (MenuState)Game.App.GetState (MenuState.ID);
 
-			if (Status.Menu == _state.CurrentStatus) {
+			if (MenuState.Status.MainMenu == _state.CurrentStatus) {
 				Game.UIPanelMgr.ShowPanel ( UIMainMenuPanel.ID);
 			}
 		} else if (CurrentStatus == Status.ControlPanel) {
