@@ -133,11 +133,11 @@ public class UIOptionsPanel : UIPanel
 		// Control
 		_objControlPanel = PanelObj.Find ("Middle/Panels/ControlPanel").gameObject;
 		_txLocControlPanelItem0 = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item0/Text" ).GetComponent<Text>();
-		_objControlPanelItem0Checkmark = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item0/Checkmark").transform.gameObject;
+		_objControlPanelItem0Checkmark = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item0/Checkmark").gameObject;
 		PanelObj.Find("Middle/Panels/ControlPanel/Content/Button-Item0").GetComponent<Button>().onClick.AddListener(UIOptionsPanel_OnBtControlPanelItem0);
 
 		_txLocControlPanelItem1 = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item1/Text" ).GetComponent<Text>();
-		_objControlPanelItem1Checkmark = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item1/Checkmark").transform.gameObject;
+		_objControlPanelItem1Checkmark = PanelObj.Find ("Middle/Panels/ControlPanel/Content/Button-Item1/Checkmark").gameObject;
 		PanelObj.Find("Middle/Panels/ControlPanel/Content/Button-Item1").GetComponent<Button>().onClick.AddListener(UIOptionsPanel_OnBtControlPanelItem1);
 
 		_sdControlPanelSteerSensitivity = PanelObj.Find ("Middle/Panels/ControlPanel/Sensitivity/Slider" ).GetComponent<Slider>();

@@ -122,10 +122,6 @@ namespace UnityEngine
 	public class Component : Object
 	{
 		public GameObject gameObject { get; internal set; }
-		public Transform transform
-		{
-			get { return gameObject.transform; }
-		}
 
 		public T GetComponent<T>()
 		{
