@@ -195,11 +195,10 @@ public class UIMainMenuPanel : UIPanel
 		RefreshLanguage();
 		RefreshPlayerData();
 		CarArchive carArchive = null;
-		// The current car's archive is passed to CarData before CarCfg and the model switch read
+		// The current car's archive is passed to CarData before the model switch reads
 		// carData.Archive.
 		playerData.GetCarArchive(playerData.Archive.CurrentCarAssetID, out carArchive);
 		carData.RefreshCar(carArchive);
-		var cfgObjs = CarCfg.GetCfg(carData.Archive.AssetID);
 		menuState.SwitchCarModel(carData.Archive, () =>
 		{
 			// Runs after the car model switch. If the selected paint is not owned (flag 0), select
