@@ -23,17 +23,13 @@ public class UIPlayerPanel : UIPanel
 
     protected override void OnAdd() 
     {
-        Transform _trReturn = PanelObj.Find("BT_Return");
-        _trReturn.GetComponent<Button>().onClick.AddListener(this.OnBtReturn);
+        PanelObj.Find("BT_Return").GetComponent<Button>().onClick.AddListener(this.OnBtReturn);
 
-        Transform _trPlayer = PanelObj.Find("BT_Player");
-        _trPlayer.GetComponent<Button>().onClick.AddListener(this.OnBtPlayer);
+        PanelObj.Find("BT_Player").GetComponent<Button>().onClick.AddListener(this.OnBtPlayer);
 
-        Transform _trCoin = PanelObj.Find("BT_Coin");
-        _trCoin.GetComponent<Button>().onClick.AddListener(this.OnBtCoin);
+        PanelObj.Find("BT_Coin").GetComponent<Button>().onClick.AddListener(this.OnBtCoin);
 
-        Transform _trGold = PanelObj.Find("BT_Gold");
-        _trGold.GetComponent<Button>().onClick.AddListener(this.OnBtGold);
+        PanelObj.Find("BT_Gold").GetComponent<Button>().onClick.AddListener(this.OnBtGold);
     }
 
     /// <summary>
