@@ -1,4 +1,4 @@
-// Unity's part and no more: starts the game's start class, then reads one command a line from
+// Unity's part and no more: starts the game's start class, then reads one command per line from
 // standard input and runs one frame after each:
 //   click PATH | toggle PATH on|off | slide PATH VALUE | type PATH TEXT | show
 // PATH runs from a scene root, e.g. Canvas/UIMainMenuPanel/Bottom/BT_Start.

@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// UI texts from Config/LocalizationCfg: a line an ID, the ID and its text in each language of
+/// UI texts from Config/LocalizationCfg: one line per ID, the ID and its text in each language of
 /// Key, in that order, tab-separated.
 /// </summary>
 public static class LocalizationCfg

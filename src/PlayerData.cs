@@ -51,7 +51,7 @@ public class PlayerArchive
 }
 
 /// <summary>
-/// One owned car: its asset, the selected paint and a flag a paint, 1 when that paint is owned.
+/// One owned car: its asset, the selected paint and one flag per paint, 1 when that paint is owned.
 /// </summary>
 public class CarArchive
 {
