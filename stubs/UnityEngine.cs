@@ -209,7 +209,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Reads Resources/PATH.txt beside the assembly. A prefab's file holds one object a line,
+	/// Reads Resources/PATH.txt beside the assembly. A prefab's file holds one object per line,
 	/// "path: Component Component", its path below the root ("." for the root itself).
 	/// </summary>
 	public static class Resources
